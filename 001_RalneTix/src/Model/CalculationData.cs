@@ -180,7 +180,7 @@ namespace RalneTix.Model
 
 				if (CrossSettings.Current.GetValueOrDefault(App.UserPrefSwitchResult, false))
 				{
-					return converter.ToInch(ShotLenght.ToString()) + " inch" + " | " + converter.ToInch(RelativeLength.ToString()) + " D";
+					return converter.ToInch(ShotLenght.ToString()) + " inch" + " | " + RelativeLength.ToString() + " D";
 				}
 				else
 				{
@@ -224,9 +224,6 @@ namespace RalneTix.Model
 									NumberStyles.Number, CultureInfo.InvariantCulture,
 									out tempValue);
 
-				// Kept unscaled and unrounded; only the imperial branch uses it.
-				double result = 60 * tempValue / (Math.PI * userinput.ScrewDiameter);
-
 				// Revolutions per minute from peripheral speed, where the factor 1000 matches a
 				// diameter in millimetres. Example: speed 0.5 and diameter 40 give 60·0.5 / (π·40)
 				// · 1000 ≈ 238.7, shown as 239.
@@ -234,7 +231,7 @@ namespace RalneTix.Model
 
 				if (CrossSettings.Current.GetValueOrDefault(App.UserPrefSwitchResult, false))
 				{
-					return converter.ToFeedPerSecond(result).ToString() + " fps" + " | " + calculate.ToString() + " rpm";
+					return converter.ToFeedPerSecond(tempValue).ToString() + " fps" + " | " + calculate.ToString() + " rpm";
 				}
 				else
 				{
@@ -265,7 +262,7 @@ namespace RalneTix.Model
 				{
 					if (CrossSettings.Current.GetValueOrDefault(App.UserPrefSwitchResult, false))
 					{
-						return converter.ToPoundFourcePerSquareInch(result).ToString() + " fps";
+						return converter.ToPoundFourcePerSquareInch(result).ToString() + " psi";
 					}
 					else
 					{
