@@ -1,0 +1,88 @@
+using System.IO;
+using RalneTix.Views;
+using Xamarin.Forms;
+using Xunit;
+
+namespace RalneTix.Tests
+{
+	public class CalculationTests
+	{
+		/// <summary>
+		/// Opens the calculation, takes the first material (ABS) and types the inputs of a flat part
+		/// with a 40 mm screw.
+		/// </summary>
+		static CalculationTabbedPage Calculate(MainPage main, string shotWeight = "50")
+		{
+			var calculation = TestApp.Open<CalculationTabbedPage>(main);
+			var input = (UserinputSelectCalcPage)calculation.Children[1];
+			calculation.CurrentPage = input;
+			input.FindByName<Entry>("etShotWeightFactor").Text = shotWeight;
+			input.FindByName<Entry>("etProjectedArea").Text = "100";
+			input.FindByName<Entry>("etFlowLengthWall").Text = "100";
+			input.FindByName<Entry>("etFlowLengthBottom").Text = "50";
+			input.FindByName<Entry>("etWallThicknessAverage").Text = "3";
+			input.FindByName<Entry>("etWallThicknessMaximum").Text = "3";
+			input.FindByName<Picker>("pickerScrewDiameter").SelectedItem = "40";
+			input.FindByName<Entry>("etMeltTemperature").Text = "240";
+			input.FindByName<Entry>("etMouldTemperature").Text = "60";
+			input.FindByName<Entry>("etMaxDemouldingTemperature").Text = "90";
+			calculation.CurrentPage = calculation.Children[2];
+			TestApp.Show(calculation.CurrentPage);
+			return calculation;
+		}
+
+		static string Result(CalculationTabbedPage calculation, string name)
+		{
+			return calculation.Children[2].FindByName<Label>(name).Text;
+		}
+
+		[Fact]
+		public void ValidInputShowsMetricResults()
+		{
+			var calculation = Calculate(TestApp.Start());
+			Assert.Equal("ABS", Result(calculation, "lbMaterial"));
+			Assert.Equal("", Result(calculation, "lbMissing"));
+			Assert.Equal("57 cm³", Result(calculation, "lbShotvolume"));
+			Assert.Equal("40 mm", Result(calculation, "lbScrewDiameter"));
+			Assert.Equal("45 mm | 1.13 D", Result(calculation, "lbDosingStroke"));
+			Assert.Equal("150 bar", Result(calculation, "lbFillingPressure"));
+			Assert.Equal("0.5 m/s | 239 rpm", Result(calculation, "lbScrewSpeed"));
+			Assert.EndsWith(" kN ", Result(calculation, "lbClampingForce"));
+			Assert.EndsWith(" s", Result(calculation, "lbCoolingTime"));
+		}
+
+		[Fact]
+		public void ImperialResultSwitchShowsImperialResults()
+		{
+			var main = TestApp.Start();
+			TestApp.Open<UnitPage>(main).FindByName<Switch>("switchResult").IsToggled = true;
+			var calculation = Calculate(main);
+			Assert.Equal("1.57 inch", Result(calculation, "lbScrewDiameter"));
+			Assert.Equal("1.78 inch | 1.13 D", Result(calculation, "lbDosingStroke"));
+			Assert.Equal("2175.57 psi", Result(calculation, "lbFillingPressure"));
+			Assert.Equal("1.64 fps | 239 rpm", Result(calculation, "lbScrewSpeed"));
+			Assert.EndsWith(" US tons", Result(calculation, "lbClampingForce"));
+		}
+
+		[Fact]
+		public void OutOfRangeEntryIsMarkedAndNamed()
+		{
+			var calculation = Calculate(TestApp.Start(), "6000");
+			var entry = calculation.Children[1].FindByName<Entry>("etShotWeightFactor");
+			Assert.Equal(Color.Red, entry.TextColor);
+			Assert.Equal("Missing or invalid input: Shot weight", Result(calculation, "lbMissing"));
+		}
+
+		[Fact]
+		public void PrintWritesTheSheet()
+		{
+			var calculation = Calculate(TestApp.Start());
+			var print = calculation.Children[2].ToolbarItems[0];
+			((IMenuItemController)print).Activate();
+			string sheet = File.ReadAllText(Path.Combine(TestApp.DataHome, "RalneTix", "PrintSheet.txt"));
+			Assert.Contains("ABS", sheet);
+			Assert.Contains("Shot weight: 50 g", sheet);
+			Assert.Contains("150 bar", sheet);
+		}
+	}
+}
