@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using RalneTix.DataBase;
 using RalneTix.Model;
 using RalneTix.Views;
 using Xamarin.Forms;
@@ -46,6 +47,14 @@ namespace RalneTix.Tests
 			Assert.Contains("Density\n0.61 oz/in³", imperial);
 			Assert.Contains("Melt temperature\n428 - 500 (464) °F", imperial);
 			Assert.Contains("Max. peripheral screw speed\n1.64 ft/s", imperial);
+		}
+	
+		[Fact]
+		public void ReopeningTheDatabaseKeepsItsRows()
+		{
+			TestApp.Start();
+			App.DatabaseZenvarel.GetItems();
+			Assert.Equal(38, new ZenvarelMaterialDataBase().GetItems().Count());
 		}
 	}
 }

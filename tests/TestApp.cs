@@ -49,8 +49,12 @@ namespace RalneTix.Tests
 			return page;
 		}
 
+		/// <summary>
+		/// Shows the page again, as when its tab is left and chosen again.
+		/// </summary>
 		public static void Show(Page page)
 		{
+			((IPageController)page).SendDisappearing();
 			((IPageController)page).SendAppearing();
 		}
 	}
