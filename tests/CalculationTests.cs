@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using RalneTix.Views;
 using Xamarin.Forms;
 using Xunit;
@@ -77,9 +78,15 @@ namespace RalneTix.Tests
 		}
 
 		[Fact]
-		public void PrintWritesTheSheet()
+		public void InfoButtonsOpenInfoPagesAndPrintWritesTheSheet()
 		{
 			var calculation = Calculate(TestApp.Start());
+			calculation.Children[1].FindByName<Button>("btShotweight").SendClicked();
+			var info = Assert.IsType<InfoUserinputPage>(calculation.Navigation.NavigationStack.Last());
+			Assert.Equal("Shot weight info", ((Model.InfoData)info.BindingContext).InfoHeaderTxt);
+			((IMenuItemController)calculation.Children[2].ToolbarItems[1]).Activate();
+			Assert.IsType<InfoResultPage>(calculation.Navigation.NavigationStack.Last());
+
 			var print = calculation.Children[2].ToolbarItems[0];
 			((IMenuItemController)print).Activate();
 			string sheet = File.ReadAllText(Path.Combine(TestApp.DataHome, "RalneTix", "PrintSheet.txt"));
