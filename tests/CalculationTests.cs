@@ -52,7 +52,7 @@ namespace RalneTix.Tests
 			Assert.Equal("150 bar", Result(calculation, "lbFillingPressure"));
 			Assert.Equal("0.5 m/s | 239 rpm", Result(calculation, "lbScrewSpeed"));
 			Assert.EndsWith(" kN ", Result(calculation, "lbClampingForce"));
-			Assert.EndsWith(" s", Result(calculation, "lbCoolingTime"));
+			Assert.Equal("21.8 s", Result(calculation, "lbCoolingTime"));
 		}
 
 		[Fact]
@@ -84,6 +84,11 @@ namespace RalneTix.Tests
 			calculation.Children[1].FindByName<Button>("btShotweight").SendClicked();
 			var info = Assert.IsType<InfoUserinputPage>(calculation.Navigation.NavigationStack.Last());
 			Assert.Equal("Shot weight info", ((Model.InfoData)info.BindingContext).InfoHeaderTxt);
+			calculation.Children[1].FindByName<Button>("btParts").SendClicked();
+			var parts = Assert.IsType<InfoPartsPage>(calculation.Navigation.NavigationStack.Last());
+			Assert.Equal("Thin flat parts", parts.FindByName<Label>("lbHeaderThinFlatPart").Text);
+			Assert.Equal("Flat parts with wall thicknesses from 2 to 5 mm.", parts.FindByName<Label>("lbFlatPartTxt").Text);
+			Assert.Equal("Deep parts such as cups, boxes and buckets with bottom and wall.", parts.FindByName<Label>("lbContainerTxt").Text);
 			((IMenuItemController)calculation.Children[2].ToolbarItems[1]).Activate();
 			Assert.IsType<InfoResultPage>(calculation.Navigation.NavigationStack.Last());
 
@@ -144,6 +149,9 @@ namespace RalneTix.Tests
 			Assert.True(CalculationTabbedPage.Userdata.WallthicknessAverageValid);
 			input.FindByName<Entry>("etMeltTemperature").Text = "240";
 			Assert.Equal(Color.Red, input.FindByName<Entry>("etMeltTemperature").TextColor);
+			input.FindByName<Button>("btParts").SendClicked();
+			var parts = (InfoPartsPage)calculation.Navigation.NavigationStack.Last();
+			Assert.Equal("Flat parts with wall thicknesses from 0.040 to 0.079 inch.", parts.FindByName<Label>("lbFlatThinPartTxt").Text);
 		}
 	}
 }

@@ -199,11 +199,11 @@ namespace RalneTix.Model
 									NumberStyles.Number, CultureInfo.InvariantCulture,
 									out tempValue);
 
-				// Cooling time is exp(WallthicknessMaximum) divided by a constant times the
-				// diffusivity, multiplied by the natural log of a constant times (melt − mould) /
+				// Cooling time of a plate wall: WallthicknessMaximum squared divided by π² times the
+				// diffusivity, multiplied by the natural log of 4/π times (melt − mould) /
 				// (demoulding − mould). The same formula and seconds unit apply in both unit
 				// modes.
-				var CoolingResult = Math.Exp(userinput.WallthicknessMaximum) / (9.869604401089358 * tempValue) * Math.Log(1.2732395447351628 * (userinput.MeltTemperature - userinput.MouldTemperature) / (userinput.DeMouldingTemperature - userinput.MouldTemperature));
+				var CoolingResult = Math.Pow(userinput.WallthicknessMaximum, 2) / (9.869604401089358 * tempValue) * Math.Log(1.2732395447351628 * (userinput.MeltTemperature - userinput.MouldTemperature) / (userinput.DeMouldingTemperature - userinput.MouldTemperature));
 
 				// When the two temperature differences have opposite signs the log argument is
 				// negative; Math.Log then yields NaN and " -" is returned instead.

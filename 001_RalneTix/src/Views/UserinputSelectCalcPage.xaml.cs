@@ -89,6 +89,11 @@ namespace RalneTix.Views
             await Navigation.PushAsync(new InfoUserinputPage() { BindingContext = infoData });
         }
 
+        public async void OnInfoPartsClicked(Object sender, EventArgs args)
+        {
+            await Navigation.PushAsync(new InfoPartsPage());
+        }
+
         public void OnRadioButtonClicked(Object sender, EventArgs args)
         {
             // A sender that is not a Button becomes null here. Null matches none of the four part
