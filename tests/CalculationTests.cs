@@ -108,6 +108,16 @@ namespace RalneTix.Tests
 			var technical = Calculate(TestApp.Start(), part: "btRadioTechnicalPart", wallThickness: "6");
 			Assert.Equal(" -", Result(technical, "lbClampingForce"));
 			Assert.Equal("Missing or invalid input: Average wall thickness, Maximum wall thickness", Result(technical, "lbMissing"));
+
+			// Thicknesses below and above the flat and technical tables give no range.
+			var userdata = CalculationTabbedPage.Userdata;
+			userdata.WallthicknessAverageValid = true;
+			userdata.MouldingPartID = 0;
+			userdata.WallthicknessAverage = 1;
+			Assert.Equal(" -", new Model.CalculationData(null, userdata).calcClampingForce());
+			userdata.MouldingPartID = 2;
+			userdata.WallthicknessAverage = 5.5;
+			Assert.Equal(" -", new Model.CalculationData(null, userdata).calcClampingForce());
 		}
 
 		[Fact]
@@ -145,6 +155,7 @@ namespace RalneTix.Tests
 			Assert.Equal("302 - 752 °F", input.FindByName<Entry>("etMeltTemperature").Placeholder);
 			input.FindByName<Entry>("etMeltTemperature").Text = "464";
 			Assert.Equal(240, CalculationTabbedPage.Userdata.MeltTemperature, 1);
+			Assert.Equal(49.9, CalculationTabbedPage.Userdata.ShotWeight, 1);
 			Assert.Equal(3, CalculationTabbedPage.Userdata.WallthicknessAverage, 1);
 			Assert.True(CalculationTabbedPage.Userdata.WallthicknessAverageValid);
 			input.FindByName<Entry>("etMeltTemperature").Text = "240";

@@ -156,9 +156,10 @@ namespace RalneTix.Behaviors
             {
                 if (ValidatorName.Equals("ValidatorShotweight"))
                 {
-                    // In this branch, temperatures go through ToCelsius, the projected area
-                    // through ToSquareCentimeter, and every other field through ToMilimeterDouble.
-                    CalculationTabbedPage.Userdata.ShotWeight = converter.ToMilimeterDouble(input);
+                    // In this branch, the shot weight goes through ToGram, temperatures through
+                    // ToCelsius, the projected area through ToSquareCentimeter, and every other
+                    // field through ToMilimeterDouble.
+                    CalculationTabbedPage.Userdata.ShotWeight = converter.ToGram(input);
                     CalculationTabbedPage.Userdata.ShotWeightValid = validState;
                 }
                 if (ValidatorName.Equals("ValidatorProjectedArea"))

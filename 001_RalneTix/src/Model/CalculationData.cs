@@ -245,11 +245,11 @@ namespace RalneTix.Model
 		/// Multiplies the flow factor, the InterpolLinear table value for the average wall
 		/// thickness and the flow length, then rounds to a whole number. Example: 2 · 5.9 · 50 =
 		/// 590. With isOutput false the bare number is returned, so the clamping-force methods can
-		/// parse it back.
+		/// parse it back. A thickness outside the InterpolLinear table gives " -".
 		/// </summary>
 		public string CalcFillingPressure(bool isOutput)
 		{
-			if (materialData != null && materialData.FlowFactor != null && userinput.WallthicknessAverage != 0.0 && userinput.FlowLengthBottomAndWall != 0.0)
+			if (materialData != null && materialData.FlowFactor != null && userinput.WallthicknessAverage != 0.0 && userinput.FlowLengthBottomAndWall != 0.0 && InterpolLinear(userinput.WallthicknessAverage) != 0.0)
 			{
 				double tempValue;
 				double.TryParse(materialData.FlowFactor,
@@ -311,7 +311,8 @@ namespace RalneTix.Model
 			{
 				// The first table point not below the input decides. An exact hit returns its
 				// table value; otherwise the segment ending at that point is used. Inputs above
-				// 5.0 match nothing and leave 0.
+				// 5.0 match nothing and leave 0, as do inputs below 0.4 through the caught
+				// exception.
 				for (int idx = 0; idx <= 11; idx++)
 				{
 					if (p[idx] == interpol_testvalue[0])
@@ -336,8 +337,9 @@ namespace RalneTix.Model
 		}
 
 		/// <summary>
-		/// Same piecewise scheme over a three-point table. Returns 0 when the thickness is 0 or the
-		/// shared WallthicknessAverageValid flag is false, which makes calcClampingForce show " -".
+		/// Same piecewise scheme over a three-point table. Returns 0 when the thickness is 0, outside
+		/// the table or the shared WallthicknessAverageValid flag is false, which makes
+		/// calcClampingForce show " -".
 		/// Example with the MouldingPartID 0 minimum table: 3.0 falls in the 2.5–5.0 segment, whose
 		/// slope is 0, so the result is 200.
 		/// </summary>
@@ -363,7 +365,8 @@ namespace RalneTix.Model
 
 				double[] interpol_testvalue = { theWallthicknessAverage };
 
-				for (int idx = 0; idx <= 11; idx++)
+				// A thickness outside the table matches no segment and leaves 0.
+				for (int idx = 0; idx < partArray.Length; idx++)
 				{
 					if (partArray[idx] == interpol_testvalue[0])
 					{
@@ -372,7 +375,8 @@ namespace RalneTix.Model
 					}
 					else if (interpol_testvalue[0] < partArray[idx])
 					{
-						resultReaction[0] = m[idx - 1] * interpol_testvalue[0] + n[idx - 1];
+						if (idx > 0)
+							resultReaction[0] = m[idx - 1] * interpol_testvalue[0] + n[idx - 1];
 						break;
 					}
 

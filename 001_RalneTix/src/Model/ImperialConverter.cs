@@ -204,6 +204,16 @@ namespace RalneTix.Model
     }
 
     /// <summary>
+    /// Ounces to grams: 1.76 gives 49.9.
+    /// </summary>
+    public double ToGram(Double ounce)
+    {
+      double newValue = Math.Round(ounce * 28.349523125, 2);
+
+      return newValue;
+    }
+
+    /// <summary>
     /// Divides by the square-inch factor: 10 gives 64.52.
     /// </summary>
     public double ToSquareCentimeter(Double squareCm)

@@ -170,11 +170,12 @@ namespace RalneTix.Views
                 lbRadioTechnicalPart.TextColor                = Color.Black;
                 lbRadioContainer.TextColor                    = Color.Black;
 
-                // Under Shear_Stress the thin flat part needs the wall flow length, matching the
-                // row PickerSelectedIndexChange shows for this part.
+                // Under Shear_Stress the thin flat part needs only the wall flow length, matching
+                // the rows PickerSelectedIndexChange shows for this part.
                 if (pickerCalc.SelectedIndex == (int)Calculation.Shear_Stress)
                 {
                     gridFlowLengthWall.IsVisible = true;
+                    gridFlowLengthBottom.IsVisible = false;
                 }
 
 
@@ -395,8 +396,9 @@ namespace RalneTix.Views
         /// and hides the rest. The index is compared with Calculation enum values cast to int, so
         /// the picker's item order must match the enum order; an index matching no branch, such as
         /// -1, leaves every row as it was. Only Shear_Rate_at_Flow_End and
-        /// Skin_Temperature_Rise_due_to_Shear switch to the generic thickness range; the others
-        /// keep the range last set by a part selection.
+        /// Skin_Temperature_Rise_due_to_Shear switch to the generic thickness range;
+        /// Zenvarel_E_Calc and Shear_Stress set the chosen part's range again, and the others keep
+        /// the range in force.
         /// </summary>
         public void PickerSelectedIndexChange(Object sender, EventArgs e)
         {
@@ -404,7 +406,7 @@ namespace RalneTix.Views
             CalculationTabbedPage.Userdata.PickerSelectedCalcIndex = picker.SelectedIndex;
 
             // Zenvarel_E_Calc shows every row, including the part selector, so its thickness range
-            // stays the one set by the chosen part.
+            // is the one of the chosen part, set again below.
             if (picker.SelectedIndex == (int)Calculation.Zenvarel_E_Calc)
             {
                 //All Grids need values
@@ -482,8 +484,8 @@ namespace RalneTix.Views
                     gridFlowLengthBottom.IsVisible      = false;
                 }
 
-                // Shear stress uses only the average thickness. The range stays the one set by the
-                // selected part, since the part selector is visible.
+                // Shear stress uses only the average thickness. The range is the one of the
+                // selected part, set again below, since the part selector is visible.
                 gridWallThicknessAverage.IsVisible  = true;
                 gridWallThicknessMaximum.IsVisible  = false;
                 gridScrewDiameter.IsVisible         = false;
@@ -523,20 +525,30 @@ namespace RalneTix.Views
                 gridMouldTemperature.IsVisible      = false;
                 gridMaxDemouldingTemperature.IsVisible = false;
             }
+
+            // With the part selector shown again, the chosen part's range replaces the generic
+            // one, and the typed thicknesses are set again so they are checked against it.
+            if (picker.SelectedIndex == (int)Calculation.Zenvarel_E_Calc || picker.SelectedIndex == (int)Calculation.Shear_Stress)
+            {
+                string average = etWallThicknessAverage.Text, maximum = etWallThicknessMaximum.Text;
+                SetRadioButtonSelected(new[] { btRadioFlatPart, btRadioFlatThinPart, btRadioTechnicalPart, btRadioContainer }[CalculationTabbedPage.Userdata.MouldingPartID]);
+                etWallThicknessAverage.Text = average;
+                etWallThicknessMaximum.Text = maximum;
+            }
         }
 
         /// <summary>
         /// Sets the same range on both thickness entries whatever the part. In metric this is 0.40
         /// to 5 mm, which spans the container minimum up to the flat part maximum; when imperial
-        /// input is switched on it is 0.00160 to 0.19 in. This is the counterpart of the part
+        /// input is switched on it is 0.0160 to 0.19 in. This is the counterpart of the part
         /// branches in SetRadioButtonSelected, and whichever runs last decides the active range.
         /// </summary>
         void SetWallthicknessRange()
         {
             if (CrossSettings.Current.GetValueOrDefault(App.UserPrefSwitchUserinput, false))
             {
-                SetValidatorValues(etWallThicknessAverage, ValidatorWallThicknessAverage,  0.00160, 0.19, AppResources.UserinputImperialInch);
-                SetValidatorValues(etWallThicknessMaximum, ValidatorWallThicknessMaximum, 0.00160, 0.19, AppResources.UserinputImperialInch);
+                SetValidatorValues(etWallThicknessAverage, ValidatorWallThicknessAverage,  0.0160, 0.19, AppResources.UserinputImperialInch);
+                SetValidatorValues(etWallThicknessMaximum, ValidatorWallThicknessMaximum, 0.0160, 0.19, AppResources.UserinputImperialInch);
             }
             else
             {
@@ -564,6 +576,9 @@ namespace RalneTix.Views
             etFlowLengthWall.Text = "";
             etWallThicknessAverage.Text = "";
             etWallThicknessMaximum.Text = "";
+            etMeltTemperature.Text = "";
+            etMouldTemperature.Text = "";
+            etMaxDemouldingTemperature.Text = "";
             pickerScrewDiameter.SelectedIndex = 0;
         }
         #endregion
