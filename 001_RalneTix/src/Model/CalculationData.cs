@@ -38,7 +38,7 @@ namespace RalneTix.Model
 		/// are instance state, overwritten on each call for MouldingPartID 0 or 2.
 		/// </summary>
 		double mould_reaction_min;
-		double mould_reaction__max;
+		double mould_reaction_max;
 
 		/// <summary>
 		/// Lookup for MouldingPartID 0: thickness points with matching lower and upper reaction
@@ -203,7 +203,7 @@ namespace RalneTix.Model
 				// diffusivity, multiplied by the natural log of 4/π times (melt − mould) /
 				// (demoulding − mould). The same formula and seconds unit apply in both unit
 				// modes.
-				var CoolingResult = Math.Pow(userinput.WallthicknessMaximum, 2) / (9.869604401089358 * tempValue) * Math.Log(1.2732395447351628 * (userinput.MeltTemperature - userinput.MouldTemperature) / (userinput.DeMouldingTemperature - userinput.MouldTemperature));
+				var CoolingResult = Math.Pow(userinput.WallthicknessMaximum, 2) / (Math.PI * Math.PI * tempValue) * Math.Log(4 / Math.PI * (userinput.MeltTemperature - userinput.MouldTemperature) / (userinput.DeMouldingTemperature - userinput.MouldTemperature));
 
 				// When the two temperature differences have opposite signs the log argument is
 				// negative; Math.Log then yields NaN and " -" is returned instead.
@@ -231,7 +231,7 @@ namespace RalneTix.Model
 
 				if (CrossSettings.Current.GetValueOrDefault(App.UserPrefSwitchResult, false))
 				{
-					return converter.ToFeedPerSecond(tempValue).ToString() + " fps" + " | " + calculate.ToString() + " rpm";
+					return converter.ToFeetPerSecond(tempValue) + " fps" + " | " + calculate.ToString() + " rpm";
 				}
 				else
 				{
@@ -262,7 +262,7 @@ namespace RalneTix.Model
 				{
 					if (CrossSettings.Current.GetValueOrDefault(App.UserPrefSwitchResult, false))
 					{
-						return converter.ToPoundFourcePerSquareInch(result).ToString() + " psi";
+						return converter.ToPoundForcePerSquareInch(result) + " psi";
 					}
 					else
 					{
@@ -422,14 +422,14 @@ namespace RalneTix.Model
 		{
 			if (userinput.MouldingPartID == 0)
 			{
-				mould_reaction__max = GetMouldReaction(userinput.WallthicknessAverage, flat_parts_max, flat_parts_mm);
+				mould_reaction_max = GetMouldReaction(userinput.WallthicknessAverage, flat_parts_max, flat_parts_mm);
 			}
 			else if (userinput.MouldingPartID == 2)
 			{
-				mould_reaction__max = GetMouldReaction(userinput.WallthicknessAverage, tech_parts_max, tech_parts_mm);
+				mould_reaction_max = GetMouldReaction(userinput.WallthicknessAverage, tech_parts_max, tech_parts_mm);
 			}
 
-			var result = Math.Round(userinput.ProjectedArea * (mould_reaction__max / 100.0), 0);
+			var result = Math.Round(userinput.ProjectedArea * (mould_reaction_max / 100.0), 0);
 			if (CrossSettings.Current.GetValueOrDefault(App.UserPrefSwitchResult, false))
 			{
 				return converter.ToUStons(Math.Round(result, 0));
@@ -447,12 +447,12 @@ namespace RalneTix.Model
 		/// </summary>
 		private string calcClampingForceThinParts()
 		{
-			var tempDouble = double.TryParse(CalcFillingPressure(false),
+			var isNumber = double.TryParse(CalcFillingPressure(false),
 								 NumberStyles.Number, CultureInfo.InvariantCulture,
 								 out double tempFillresult);
 
 			string result = " -";
-			if (tempDouble && tempFillresult != 0.0 && userinput.ProjectedArea != 0.0)
+			if (isNumber && tempFillresult != 0.0 && userinput.ProjectedArea != 0.0)
 			{
 				if (CrossSettings.Current.GetValueOrDefault(App.UserPrefSwitchResult, false))
 				{
@@ -467,7 +467,7 @@ namespace RalneTix.Model
 			{
 				result = " -";
 			}
-			return result.ToString();
+			return result;
 		}
 
 		/// <summary>
@@ -477,12 +477,12 @@ namespace RalneTix.Model
 		/// </summary>
 		private string calcClampingForceContainers()
 		{
-			var tempDouble = double.TryParse(CalcFillingPressure(false),
+			var isNumber = double.TryParse(CalcFillingPressure(false),
 								 NumberStyles.Number, CultureInfo.InvariantCulture,
 								 out double tempFillresult);
 
 			string result = " -";
-			if (tempDouble && tempFillresult != 0.0 && userinput.ProjectedArea != 0.0 && userinput.FlowLengthBottom != 0.0 && userinput.FlowLengthBottomAndWall != 0.0)
+			if (isNumber && tempFillresult != 0.0 && userinput.ProjectedArea != 0.0 && userinput.FlowLengthBottom != 0.0 && userinput.FlowLengthBottomAndWall != 0.0)
 			{
 				var FactorKvu = tempFillresult * (1.0 - 0.5 * userinput.FlowLengthBottom / userinput.FlowLengthBottomAndWall);
 				if (CrossSettings.Current.GetValueOrDefault(App.UserPrefSwitchResult, false))

@@ -36,7 +36,7 @@ namespace RalneTix.Model
     /// which would turn "2,5" into 25; here it becomes 2.5 and converts to 8.2. A string holding
     /// both separators, such as "1,000.5", ends up with two points and returns "?".
     /// </summary>
-    public String ToFeedPerSecond(String meterperSecond)
+    public String ToFeetPerSecond(String meterperSecond)
     {
       double oldValue;
       if (double.TryParse(meterperSecond.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture,
@@ -99,7 +99,7 @@ namespace RalneTix.Model
     /// Uses the factor 368.396, unlike the double overload, which uses 14.503773773; "1" gives
     /// "368.4".
     /// </summary>
-    public String ToPoundFourcePerSquareInch(String barPerMillimeter)
+    public String ToPoundForcePerSquareInch(String barPerMillimeter)
     {
       double oldValue;
       if (double.TryParse(barPerMillimeter.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture,
@@ -116,7 +116,7 @@ namespace RalneTix.Model
     /// <summary>
     /// Rounds to three decimals, where the other conversions round to two.
     /// </summary>
-    public String ToSquareFoodPerSecond(String squareMilimeterPerSecond)
+    public String ToSquareFootPerSecond(String squareMilimeterPerSecond)
     {
       double oldValue;
       if (double.TryParse(squareMilimeterPerSecond.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture,
@@ -154,14 +154,14 @@ namespace RalneTix.Model
       return newValue.ToString();
     }
 
-    public String ToFeedPerSecond(Double meterPerSecond)
+    public String ToFeetPerSecond(Double meterPerSecond)
     {
       double newValue = Math.Round(meterPerSecond * 3.280839895, 2);
 
       return newValue.ToString();
     }
 
-    public String ToPoundFourcePerSquareInch(Double bar)
+    public String ToPoundForcePerSquareInch(Double bar)
     {
       double newValue = Math.Round(bar * 14.503773773, 2);
 
@@ -182,13 +182,13 @@ namespace RalneTix.Model
     /// Inverse of ToInch: "1.57" gives 39.88. Returns NaN on a parse failure, so callers need
     /// double.IsNaN rather than a text check.
     /// </summary>
-    public double ToMilimeter(String milimeter)
+    public double ToMilimeter(String inch)
     {
-      Double oldMilimeter;
-      if (Double.TryParse(milimeter.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture,
-        out oldMilimeter))
+      Double oldInch;
+      if (Double.TryParse(inch.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture,
+        out oldInch))
       {
-        Double newMilimeter = Math.Round(oldMilimeter / 0.03937008, 2);
+        Double newMilimeter = Math.Round(oldInch / 0.03937008, 2);
 
         return newMilimeter;
       }
@@ -196,9 +196,9 @@ namespace RalneTix.Model
         return Double.NaN;
     }
 
-    public double ToMilimeterDouble(double milimeter)
+    public double ToMilimeterDouble(double inch)
     {
-      Double newMilimeter = Math.Round(milimeter / 0.03937008, 2);
+      Double newMilimeter = Math.Round(inch / 0.03937008, 2);
 
       return newMilimeter;
     }
@@ -216,9 +216,9 @@ namespace RalneTix.Model
     /// <summary>
     /// Divides by the square-inch factor: 10 gives 64.52.
     /// </summary>
-    public double ToSquareCentimeter(Double squareCm)
+    public double ToSquareCentimeter(Double squareInch)
     {
-      Double newsquareCm = Math.Round(squareCm / 0.15500031000062, 2);
+      Double newsquareCm = Math.Round(squareInch / 0.15500031000062, 2);
 
       return newsquareCm;
     }

@@ -57,12 +57,12 @@ namespace RalneTix.Views
 				AddField (AppResources.DetailVicat, converter.ToFahrenheit (item.VicatSofteningTemperature) + " °F");
 				AddField (AppResources.DetailViscosity, converter.ToPoundFootSecond (item.ViscosityMeasuredAtShearRate) + " lb/(ft·s) / "
 					+ converter.ToFahrenheit (item.ViscosityMeasuredAtMeltTemperature) + " °F");
-				AddField (AppResources.DetailFlowFactor, converter.ToPoundFourcePerSquareInch (item.FlowFactor) + " psi/in");
+				AddField (AppResources.DetailFlowFactor, converter.ToPoundForcePerSquareInch (item.FlowFactor) + " psi/in");
 				AddField (AppResources.DetailMeltTemperature, Fahrenheit (item.MeltTemperatureMin, item.MeltTemperatureMax, item.MeltTempDefault));
 				AddField (AppResources.DetailMouldTemperature, Fahrenheit (item.MouldTemperatureMin, item.MouldTemperatureMax, item.MouldTempDefault));
-				AddField (AppResources.DetailScrewSpeed, converter.ToFeedPerSecond (item.MaxPeripheralScrewSpeed) + " ft/s");
+				AddField (AppResources.DetailScrewSpeed, converter.ToFeetPerSecond (item.MaxPeripheralScrewSpeed) + " ft/s");
 				AddField (AppResources.DetailPreDryingTemperature, Range (converter.ToFahrenheit (item.PreDryingTemperatureMin), converter.ToFahrenheit (item.PreDryingTemperatureMax)) + " °F");
-				AddField (AppResources.DetailThermalDiffusivity, converter.ToSquareFoodPerSecond (item.EffectiveThermalDiffusivity) + " ft²/s");
+				AddField (AppResources.DetailThermalDiffusivity, converter.ToSquareFootPerSecond (item.EffectiveThermalDiffusivity) + " ft²/s");
 				AddField (AppResources.DetailDemouldingTemperature, Fahrenheit (item.MaxDemouldingTemperatureMin, item.MaxDemouldingTemperatureMax, item.MaxDemouldingTemperatureDefault));
 				AddField (AppResources.DetailEnthalpy, converter.ToBritishThermalUnitPerPound (item.EnthalpyDifference) + " BTU/lb");
 			} else {
