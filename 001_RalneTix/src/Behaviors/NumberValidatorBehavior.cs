@@ -94,7 +94,7 @@ namespace RalneTix.Behaviors
         {
             // Commas become dots so that both decimal separators parse alike under the invariant
             // culture: "12,5" becomes "12.5" and parses to 12.5.
-            string newString = e.NewTextValue.ToString().Replace(',', '.');
+            string newString = e.NewTextValue.Replace(',', '.');
 
             if (sender is Entry entry)
             {
@@ -103,11 +103,9 @@ namespace RalneTix.Behaviors
                 int numberPoints = newString.Split('.').Length - 1;
 
                 //validate input
+                // When parsing fails, doubleValue holds 0, and that 0 is what SetInput stores next
+                // to a false valid flag.
                 IsValid = double.TryParse(newString, NumberStyles.Any, CultureInfo.InvariantCulture, out double doubleValue);
-                // Parses the same text a second time. When parsing fails, it holds 0, and that 0
-                // is what SetInput stores next to a false valid flag.
-                double it;
-                double.TryParse(newString.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out it);
 
                 // With more than one point, the edit is undone by restoring the previous text, or
                 // empty text when there was none. Setting Text raises TextChanged again, so the
@@ -131,7 +129,7 @@ namespace RalneTix.Behaviors
                 entry.TextColor = IsValid ? Color.Default : Color.Red;
 
                 //set userdefined input
-                SetInput(it, IsValid);
+                SetInput(doubleValue, IsValid);
             }
         }
         /// <summary>
@@ -164,7 +162,7 @@ namespace RalneTix.Behaviors
                 }
                 if (ValidatorName.Equals("ValidatorProjectedArea"))
                 {
-                    CalculationTabbedPage.Userdata.ProjectedArea = converter.ToSquareCentimeter(input); ;
+                    CalculationTabbedPage.Userdata.ProjectedArea = converter.ToSquareCentimeter(input);
                     CalculationTabbedPage.Userdata.ProjectedAreaValid = validState;
                 }
                 if (ValidatorName.Equals("ValidatorFlowLengthWall"))
