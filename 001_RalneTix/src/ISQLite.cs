@@ -10,6 +10,6 @@ namespace RalneTix
     /// </summary>
     public interface ISQLite
     {
-        SQLiteConnection GetConnectionAsync(string filename);
+        SQLiteConnection GetConnection(string filename);
     }
 }

@@ -12,7 +12,7 @@ namespace RalneTix.Droid
 {
 	public class SQLite_Android : ISQLite
 	{
-		public SQLiteConnection GetConnectionAsync(string filename)
+		public SQLiteConnection GetConnection(string filename)
 		{
 			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "RalneTix");
 			Directory.CreateDirectory(folder);

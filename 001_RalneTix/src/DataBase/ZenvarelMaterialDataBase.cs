@@ -25,7 +25,7 @@ namespace RalneTix.DataBase
 		/// </summary>
 		public ZenvarelMaterialDataBase()
 		{
-			database = DependencyService.Get<ISQLite>().GetConnectionAsync(AppResources.DataBaseFileName);
+			database = DependencyService.Get<ISQLite>().GetConnection(AppResources.DataBaseFileName);
 			database.CreateTable<MaterialData>();
 
 		}

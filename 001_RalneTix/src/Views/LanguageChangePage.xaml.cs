@@ -83,10 +83,10 @@ namespace RalneTix.Views
         {
             if (isPageFinishLoading == true)
             {
-                var annoucements = listViewLanguage.ItemsSource as List<LanguageData>;
+                var languages = listViewLanguage.ItemsSource as List<LanguageData>;
                 // The index follows the order used in the constructor, so choosing "Magyar" gives
                 // 4, which maps to "hu".
-                int index = annoucements.IndexOf(e.SelectedItem as LanguageData);
+                int index = languages.IndexOf(e.SelectedItem as LanguageData);
 
                 // The index is saved before switching so that OnAppearing can restore the
                 // selection later.

@@ -30,7 +30,7 @@ namespace RalneTix.Views
 		/// Filled once in the constructor; position i holds the long name for the material whose ID
 		/// is i + 1.
 		/// </summary>
-		List<string> listMaterilLongTxt = new List<string>();
+		List<string> listMaterialLongTxt = new List<string>();
 
 		public MaterialListPage ()
 		{	
@@ -39,7 +39,7 @@ namespace RalneTix.Views
 			this.lbHeader.Text = Resx.AppResources.ZenvarelMaterialDatabase;
 			this.isLoadedFirstTime = false;
 
-			LoadMaterilLogTxtToList (this.listMaterilLongTxt);
+			LoadMaterialLongTxtToList (this.listMaterialLongTxt);
 		}
 
 		// Es wird nur aufgerufen wenn die Seite geöffnet wird
@@ -53,9 +53,9 @@ namespace RalneTix.Views
 			foreach(MaterialData item in dbItems) {
 				item.PlasticMaterialShortSymbol = CheckShortPPSymbols (item.PlasticMaterialShortSymbol);
 				// The long name is found by ID minus one, so IDs must run from 1 to 38 in the
-				// order of LoadMaterilLogTxtToList. ID 1 gets the ABS text and ID 38 the TPE-V
+				// order of LoadMaterialLongTxtToList. ID 1 gets the ABS text and ID 38 the TPE-V
 				// text, while an ID of 0 or above 38 throws ArgumentOutOfRangeException.
-				item.PlasticMaterialTxt = listMaterilLongTxt[item.ID-1].ToString();
+				item.PlasticMaterialTxt = listMaterialLongTxt[item.ID-1];
 			}
 
 
@@ -129,7 +129,7 @@ namespace RalneTix.Views
 		/// Lade die ganzen Langtexte in die Liste.
 		/// </summary>
 		/// <param name="listtxt">Liste, in die die Langtexte geladen werden.</param>
-		void LoadMaterilLogTxtToList(List<string> listtxt) {
+		void LoadMaterialLongTxtToList(List<string> listtxt) {
 			// The order of these 38 entries must match the database IDs. PS and TPE-S each appear
 			// twice, so two IDs share the same text.
 			listtxt.Add (Resx.AppResources.ABStxt);

@@ -70,7 +70,7 @@ namespace RalneTix.Views
         {
 
             // Schließt die App komplett wenn Back Button gedrückt wird - Nur Android
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 // Close App
                 var closeApp = DependencyService.Get<IAndroidMethods>();
